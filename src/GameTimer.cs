@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GameTimer : MonoBehaviour {
+	public static bool isTimeOver ;
+}
