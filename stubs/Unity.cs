@@ -88,13 +88,13 @@ namespace UnityEngine {
 		}
 		public static void Frame (float deltaTime = 1f / 60) {
 			Time.deltaTime = Time.smoothDeltaTime = deltaTime;
-			List<MonoBehaviour> all = objects.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-			foreach (MonoBehaviour b in all.Where(Live).Where(b => !b.started).ToList()) {
+			List<MonoBehaviour> all = objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+			foreach (MonoBehaviour b in all.Where(b => !b.started && Live(b)).ToList()) {
 				b.started = true;
 				Call(b, "Start");
 			}
-			foreach (MonoBehaviour b in all.Where(b => b.started)) if (Live(b)) Call(b, "Update");
-			foreach (MonoBehaviour b in all.Where(b => b.started)) if (Live(b)) Call(b, "OnGUI");
+			foreach (MonoBehaviour b in all) if (b.started && Live(b)) Call(b, "Update");
+			foreach (MonoBehaviour b in all) if (b.started && Live(b)) Call(b, "OnGUI");
 			Input.Next();
 		}
 		static bool Live (MonoBehaviour b) { return b.enabled && b.gameObject.activeInHierarchy; }
