@@ -92,14 +92,15 @@ public class Scene {
 	}
 
 	// The finger, in world units; each step is one frame.
+	static Vector2 At (float x, float y) { return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)); }
 	public static void Press (float x, float y) {
-		Input.Press(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)));
+		Input.Press(At(x, y));
 		Engine.Frame();
 	}
 	public static void Drag (float x, float y, float toX, float toY) {
 		Press(x, y);
 		for (int i = 1; i <= 10; i++) {
-			Input.Move(Camera.main.WorldToScreenPoint(new Vector3(x + (toX - x) * i / 10, y + (toY - y) * i / 10, 0)));
+			Input.Move(At(x + (toX - x) * i / 10, y + (toY - y) * i / 10));
 			Engine.Frame();
 		}
 	}
