@@ -52,6 +52,7 @@ public class showMagicParticle : MonoBehaviour {
 				// The hide delay is set before activation, so it is in place once the object is
 				// enabled.
 				particleStatic.particle[particleIndex].GetComponent<deactiveParticle>().DeactiveTime = deActiveTime;
+				particleStatic.particle[particleIndex].transform.position = position;
                 particleStatic.particle[particleIndex].SetActive(true);
             }
         }
@@ -117,6 +118,7 @@ public class showMagicParticle : MonoBehaviour {
 					} while (particleStatic.particle[particleIndex].activeInHierarchy && count < 3);
 				}
 				particleStatic.particle[particleIndex].GetComponent<deactiveParticle>().DeactiveTime = deActiveTime;
+				particleStatic.particle[particleIndex].transform.position = position;
 				particleStatic.particle[particleIndex].SetActive(true);
 			}
 		}
@@ -146,6 +148,7 @@ public class showMagicParticle : MonoBehaviour {
 						particleIndex = Random.Range(0, particleStatic.particle.Length);
 					} while (particleStatic.particle[particleIndex].activeInHierarchy && count < 3);
 				}
+				particleStatic.particle[particleIndex].transform.position = position;
                 particleStatic.particle[particleIndex].SetActive(true);
             }
         }

@@ -140,13 +140,18 @@ public class GameTests {
 		Scene s = new Scene(1, 0);
 		showMagicParticle.ShowMagicParticle(new Vector3(1, 2, 0), 1);
 		Assert.Equal(2f, s.particles[1].transform.position.y);
-		showMagicParticle.ShowMagicParticle(new Vector3(0, 0, 0), 0.5f, 0);
+		showMagicParticle.ShowMagicParticle(new Vector3(3, 0, 0), 0.5f, 0);
 		Assert.True(s.particles[0].activeInHierarchy);
+		Assert.Equal(3f, s.particles[0].transform.position.x);
 		Scene.Frames(0.6f);
 		Assert.False(s.particles[0].activeInHierarchy);
 		Assert.True(s.particles[1].activeInHierarchy);
 		Scene.Frames(0.5f);
 		Assert.False(s.particles[1].activeInHierarchy);
+		showMagicParticle.ShowMagicParticle(new Vector3(5, 0, 0), 1f);
+		Assert.Contains(s.particles, p => p.activeInHierarchy && p.transform.position.x == 5);
+		showMagicParticle.ShowMagicParticle(new Vector3(6, 0, 0));
+		Assert.Contains(s.particles, p => p.activeInHierarchy && p.transform.position.x == 6);
 	}
 
 	[Fact]
