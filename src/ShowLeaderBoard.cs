@@ -4,13 +4,13 @@ using UnityEngine.SocialPlatforms;
 
 public class ShowLeaderBoard : MonoBehaviour 
 {
-    private int temp1;
-    private string id1 = "YOUR_LEADERBOARD_ID";
+    private int bestCoins;
+    private string leaderboardId = "YOUR_LEADERBOARD_ID";
 
     void OnEnable()
     {
         // Without a saved value this is 0, which still gets reported.
-        temp1 = PlayerPrefs.GetInt("BestCoins");
+        bestCoins = PlayerPrefs.GetInt("BestCoins");
 
         // Activate makes Play Games the Social.Active platform, so the PlayGamesPlatform casts
         // below rely on it.
@@ -19,7 +19,7 @@ public class ShowLeaderBoard : MonoBehaviour
         if (Social.localUser.authenticated)
         {
             // Report Score
-            Social.ReportScore(temp1, id1, (bool success) => { });
+            Social.ReportScore(bestCoins, leaderboardId, (bool success) => { });
         }
     }
     public void Clicked() 
@@ -28,9 +28,9 @@ public class ShowLeaderBoard : MonoBehaviour
         if (!Social.localUser.authenticated)
         {
             // Authenticate using Google Play Games
-            Social.localUser.Authenticate((bool success1) =>
+            Social.localUser.Authenticate((bool success) =>
             {
-                if (success1)
+                if (success)
                     ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI();
             });
         }
