@@ -1,4 +1,4 @@
-// One test a job of shared/DESIGN.md, through the scripts as the example wires them, then the rules
+// One test a job, through the scripts as the example wires them, then the rules
 // the jobs rest on. They share the engine, the finger and the prefs, so they stay in one class,
 // which xunit runs one test at a time.
 using GooglePlayGames;
